@@ -1,0 +1,378 @@
+using System;
+using System.Text;
+using System.Net;
+using System.Net.Sockets;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace M3_TestSoftware
+{
+    /// <summary>
+    /// Holds one TCP connection to the device. Command replies are read one at a time through an
+    /// async delegate. Image data is either written to a file by one thread, or passed through the
+    /// shared buffer to a second thread that builds the bitmap.
+    /// </summary>
+    public class M3TcpTestClient
+    {
+        private TcpClient client;
+        private NetworkStream stream;
+        private BinaryReader r;
+
+        private BinaryWriter w;
+
+        private AsyncTCPdelegate sendCMD_TCP;
+        private IAsyncResult asyncResult;
+
+        private long totalbytes;
+        public long TotalBytes
+        {
+            get
+            {
+                lock (BytesLock)
+                {
+                    return totalbytes;
+                }
+            }
+        }
+        private object BytesLock = new object();
+        private byte[] buffer;
+        public Bitmap map;
+        private Thread rThread;
+        private Thread bitThread;
+        private int bufferl;
+        public int BitmapGain
+        {
+            get
+            {
+                lock (GainLock)
+                {
+                    return bitmapGain;
+                }
+            }
+            set
+            {
+                lock (GainLock)
+                {
+                    bitmapGain = value;
+                }
+            }
+        }
+        public Bitmap GetBitmap()
+        {
+            lock (map)
+            {
+                return map;
+            }
+        }
+        private object GainLock = new object();
+        private int bitmapGain = 1;
+        private string IMBfilename;
+        public M3TcpTestClient()
+        {
+            client = new TcpClient();
+
+            stream = null;
+            r = null;
+            w = null;
+        }
+        /// <summary>
+        /// Connects at once. IPAddress.Parse accepts only a numeric address, so a host name throws
+        /// FormatException. The reader and writer both use ASCII.
+        /// </summary>
+        public M3TcpTestClient(string IP, int Port)
+        {
+            client = new TcpClient();
+            client.Connect(IPAddress.Parse(IP), Port);
+            stream = client.GetStream();
+
+            w = new BinaryWriter(stream, System.Text.Encoding.ASCII);
+            r = new BinaryReader(stream, System.Text.Encoding.ASCII);
+        }
+        public void Connect(string IP, int Port)
+        {
+            client.Connect(IPAddress.Parse(IP), Port);
+            stream = client.GetStream();
+
+            w = new BinaryWriter(stream, System.Text.Encoding.ASCII);
+            r = new BinaryReader(stream, System.Text.Encoding.ASCII);
+        }
+        /// <summary>
+        /// The null checks let this run after the parameterless constructor, where stream, r and w
+        /// were never set.
+        /// </summary>
+        public void Close()
+        {
+            if (client != null)
+                client.Close();
+            if (stream != null)
+                stream.Close();
+            if (r != null)
+                r.Close();
+            if (w != null)
+                w.Close();
+        }
+        /// <summary>
+        /// Encoding.ASCII turns any non-ASCII character into '?', so only plain ASCII commands
+        /// reach the device unchanged.
+        /// </summary>
+        public void Write(string Message)
+        {
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(Message);
+            w.Write(data, 0, data.Length);
+        }
+        /// <summary>
+        /// The bitmap and buffer are created before either thread starts because both threads use
+        /// them at once. The buffer array is also the lock the two threads share.
+        /// </summary>
+        public void StartImbThreads(int buffLength, int Width, int Height)
+        {
+            map = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            bufferl = buffLength;
+            this.buffer = new byte[buffLength];
+            rThread = new Thread(StartIMBread);
+            rThread.Start();
+            bitThread = new Thread(StartBitmapCreation);
+            bitThread.Start();
+        }
+        public void StartIMBfileThread(string inFilename)
+        {
+            this.IMBfilename = inFilename;
+            rThread = new Thread(StartIMBfileread);
+            rThread.Start();
+            
+        }
+        public void StopIMBfileThread()
+        {
+            rThread.Abort();
+        }
+        public void StopImbThreads()
+        {
+            rThread.Abort();
+            bitThread.Abort();
+        }
+        /// <summary>
+        /// Starts a single read of up to 2048 bytes on a pool thread. Poll ThreadDone, then call
+        /// ReadThread to get the text.
+        /// </summary>
+        public void StartReadThread()
+        {
+            sendCMD_TCP = new AsyncTCPdelegate(SendCMD_TCP);
+            asyncResult = sendCMD_TCP.BeginInvoke(r, null, null);
+        }
+        /// <summary>
+        /// A zero timeout makes this a non-blocking poll.
+        /// </summary>
+        public bool ThreadDone()
+        {
+            if (asyncResult.AsyncWaitHandle.WaitOne(0, false))
+            {
+                return true;
+            }
+            else
+                return false;
+        }
+        public string ReadThread()
+        {
+            // EndInvoke blocks until the read ends and rethrows any exception it raised.
+            string buff_string = sendCMD_TCP.EndInvoke(asyncResult);
+            return buff_string;
+        }
+
+
+
+        private void StartIMBfileread()
+        {
+            // 16777216 bytes is 16 MiB. A single Read may return fewer bytes, and only that count
+            // is written.
+            int maxbuff = 16777216;
+            Byte[] buff = new Byte[maxbuff];
+            int bytes_read;
+
+            FileStream file = null;
+            try
+            {
+                try
+                {
+                    file = new FileStream(this.IMBfilename, FileMode.Create);
+
+                    // This loop ends only through an abort or an exception.
+                    while (rThread.IsAlive)
+                    {
+
+                        bytes_read = stream.Read(buff, 0, maxbuff);
+                        if (bytes_read > 0)
+                        {
+                            file.Write(buff, 0, bytes_read);
+                            lock (BytesLock)
+                            {
+                                totalbytes += bytes_read;
+                            }
+
+                        }
+                    }
+                }
+                catch (System.UnauthorizedAccessException)
+                {
+                    MessageBox.Show("Invalid File Path\n", "Error");
+                    StopIMBfileThread();
+                }
+                catch (System.IO.IOException err)
+                {
+                    MessageBox.Show("Lost connection to TCP server\n" + err.ToString(), "Error");
+                    this.StopIMBfileThread();
+                }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    return;
+                }
+                catch (Exception err)
+                {
+                    MessageBox.Show("Something went wrong with StartIMBfileread\n" + err.ToString(), "Error");
+                    StopIMBfileThread();
+                }
+            }
+            finally
+            {
+                if (file != null)
+                    file.Dispose();
+            }
+        }
+
+        private void StartIMBread()
+        {
+
+            int bytes_read;
+            while (r != null)
+            {
+
+                // Holding the buffer's monitor for the whole read keeps the bitmap thread from
+                // copying it mid-fill.
+                Monitor.Enter(buffer);
+
+                try
+                {
+                    bytes_read = r.Read(buffer, 0, buffer.GetLength(0));
+                    r.BaseStream.Flush();
+                }
+                catch (System.IO.IOException err)
+                {
+                    MessageBox.Show("Something went wrong with StartIMBread\n" + err.ToString(), "Error");
+                    this.StopImbThreads();
+                }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    break;
+                }
+                catch (Exception err)
+                {
+                    MessageBox.Show("Something went wrong with StartIMBread\n" + err.ToString(), "Error");
+                    StopImbThreads();
+                }
+                finally
+                {
+                    Monitor.Exit(buffer);
+                }
+            }
+            
+        }
+        /// <summary>
+        /// The shared buffer is copied under its lock, and parsing and drawing happen on the copy.
+        /// The reader is therefore blocked only for the copy, not for the rendering.
+        /// </summary>
+        private void StartBitmapCreation(object state)
+        {
+            ParseIMBfile parser = new ParseIMBfile();
+            Bitmap tempmap = null;
+            int sGain;
+            bool gainLockTaken=false;
+            byte[] current_buffer = new byte[bufferl];
+            bool BufferLock;
+            Bitmap lockedMap;
+            // The size is read once, so every frame uses the size given to StartImbThreads.
+            int width = map.Width, height = map.Height;
+            while (true)
+            {
+                gainLockTaken = false;
+
+                Monitor.Enter(buffer, ref gainLockTaken);
+                try
+                {
+                    Array.Copy(buffer, current_buffer, bufferl);
+                }
+                finally
+                {
+                    if (gainLockTaken)
+                        Monitor.Exit(buffer);
+                }
+                
+
+                try
+                {
+                    parser.Parsebuffer(current_buffer);
+                }
+                catch (System.Threading.ThreadAbortException)
+                {
+                }
+
+                if (parser.CurrentPacket != null)
+                {
+                    gainLockTaken = false;
+                    try
+                    {
+                        // This uses the same lock as the BitmapGain setter, so a gain change is
+                        // seen on the next frame.
+                        Monitor.Enter(GainLock, ref gainLockTaken);
+                        sGain = bitmapGain;
+                    }
+                    finally
+                    {
+                        if (gainLockTaken)
+                            Monitor.Exit(GainLock);
+                    }
+
+                    try
+                    {
+                        tempmap = IMBtoBitmap.IMBpacketToBitmap(parser.CurrentPacket, width, height, sGain);
+                    }
+                    catch (System.Threading.ThreadAbortException)
+                    {
+                    }
+                    BufferLock = false;
+                    // This locks the current map object, the one GetBitmap locks. Once map is
+                    // replaced, later callers lock the new object.
+                    lockedMap = map;
+                    try
+                    {
+                        Monitor.Enter(lockedMap, ref BufferLock);
+                        if (tempmap != null)
+                            map = new Bitmap(tempmap);
+                    }
+                    finally
+                    {
+                        if (BufferLock)
+                            Monitor.Exit(lockedMap);
+
+                    }
+                }
+            }
+        }
+        private delegate string AsyncTCPdelegate(BinaryReader threadr);
+
+        /// <summary>
+        /// Returns whatever one Read yields, up to 2048 bytes. At end of stream that is 0 bytes and
+        /// an empty string.
+        /// </summary>
+        private static string SendCMD_TCP(BinaryReader threadr)
+        {
+            Byte[] buff = new Byte[2048];
+            string return_msg;
+            int bytes_read = threadr.Read(buff, 0, buff.Length);
+            Byte[] data = new Byte[bytes_read];
+            Array.Copy(buff, data, bytes_read);
+            return_msg = System.Text.Encoding.ASCII.GetString(data);
+            return return_msg;
+        }
+    }
+}
