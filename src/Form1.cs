@@ -232,7 +232,7 @@ namespace M3_TestSoftware
                 // The command name is the file name without .txt. At run time it is looked up
                 // again as Commands\<name>.txt, so a file chosen from another folder is found only
                 // if a file of the same name is in Commands.
-                int filenamestart = cmdpath.LastIndexOf(@"\");
+                int filenamestart = cmdpath.LastIndexOf(Path.DirectorySeparatorChar);
                 int filenameend = cmdpath.LastIndexOf(".txt");
                 string cmdfilename = cmdpath.Substring(filenamestart + 1, filenameend - filenamestart - 1);
 
@@ -251,12 +251,12 @@ namespace M3_TestSoftware
             }
 
             // The count is captured first because each removal changes SelectedIndices. Removing
-            // the first selected index each time deletes the whole selection while CMDList stays
-            // aligned with the list box.
+            // the last selected index each time deletes the whole selection while CMDList stays
+            // aligned with the list box (Mono does not shift the selected indices on a removal).
             int To = CMDListbox.SelectedIndices.Count;
             for (int j = 0; j < To; j++)
             {
-               int x = CMDListbox.SelectedIndices[0];
+               int x = CMDListbox.SelectedIndices[To - 1 - j];
                 CMDListbox.Items.RemoveAt(x);//remove from my box
                 CMDList.RemoveAt(x); 
             }
@@ -319,7 +319,7 @@ namespace M3_TestSoftware
 
                             case "Set_Mode":
                                 saveCMDwriter.WriteStartElement("Command");
-                                saveCMDwriter.WriteElementString("Operation", "SetMode");
+                                saveCMDwriter.WriteElementString("Operation", "Set_Mode");
                                 saveCMDwriter.WriteElementString("Mode", CMD.Mode.ToString());
                                 saveCMDwriter.WriteEndElement();
                                 break;

@@ -218,6 +218,10 @@ namespace M3_TestSoftware
                     MessageBox.Show("Invalid File Path\n", "Error");
                     StopIMBfileThread();
                 }
+                catch (System.IO.IOException err) when (err.InnerException is ThreadAbortException)
+                {
+                    return;
+                }
                 catch (System.IO.IOException err)
                 {
                     MessageBox.Show("Lost connection to TCP server\n" + err.ToString(), "Error");
@@ -255,6 +259,10 @@ namespace M3_TestSoftware
                 {
                     bytes_read = r.Read(buffer, 0, buffer.GetLength(0));
                     r.BaseStream.Flush();
+                }
+                catch (System.IO.IOException err) when (err.InnerException is ThreadAbortException)
+                {
+                    break;
                 }
                 catch (System.IO.IOException err)
                 {
