@@ -9,12 +9,12 @@ namespace M3_TestSoftware
     /// </summary>
     public class ParseIMBfile
     {
-        public const int PacketHeaderSize = 56;
-        public const int DataHeaderSize = 8512;
-        public const int PacketFooterSize = 44;
-        public const ushort SyncWord = 0x8000;
-        public const ushort BeamformedDataType = 0x1002;
-        public const int MaxBeams = 1024;
+        private const int PacketHeaderSize = 56;
+        private const int DataHeaderSize = 8512;
+        private const int PacketFooterSize = 44;
+        private const ushort SyncWord = 0x8000;
+        private const ushort BeamformedDataType = 0x1002;
+        private const int MaxBeams = 1024;
 
         // Null when the last buffer held no complete packet.
         public IMBpacket CurrentPacket;
