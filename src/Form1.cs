@@ -419,12 +419,12 @@ namespace M3_TestSoftware
             if (int.TryParse(CmdsPortMaskTextbox.Text, out testport))
             {
                 CommandsPortNum = testport;
-                IPTextbox.ForeColor = Color.Black;
+                CmdsPortMaskTextbox.ForeColor = Color.Black;
             }
             else
             {
                 MessageBox.Show("Invalid Port Number. \n Will not be able to connect to M3 Head.", "Error");
-                IPTextbox.ForeColor = Color.Red;
+                CmdsPortMaskTextbox.ForeColor = Color.Red;
             }
         }
         private void IMBPortMaskTextbox_Leave(object sender, EventArgs e)
@@ -434,12 +434,12 @@ namespace M3_TestSoftware
             if (int.TryParse(IMBPortMaskTextbox.Text, out testport))
             {
                 IMBPortNum = testport;
-                IPTextbox.ForeColor = Color.Black;
+                IMBPortMaskTextbox.ForeColor = Color.Black;
             }
             else
             {
                 MessageBox.Show("Invalid Port Number. \n Will not be able to receive IMB.", "Error");
-                IPTextbox.ForeColor = Color.Red;
+                IMBPortMaskTextbox.ForeColor = Color.Red;
             }
         }
 
@@ -451,12 +451,12 @@ namespace M3_TestSoftware
                 if (int.TryParse(CmdsPortMaskTextbox.Text, out testport))
                 {
                     CommandsPortNum = testport;
-                    IPTextbox.ForeColor = Color.Black;
+                    CmdsPortMaskTextbox.ForeColor = Color.Black;
                 }
                 else
                 {
                     MessageBox.Show("Invalid Port Number. \n Will not be able to connect to M3 Head.", "Error");
-                    IPTextbox.ForeColor = Color.Red;
+                    CmdsPortMaskTextbox.ForeColor = Color.Red;
                 }
             }
         }
@@ -571,8 +571,8 @@ namespace M3_TestSoftware
             foreach (M3_Command Command in CMDList)
             {
                 // The retry loop. A timeout, socket error or I/O error increments EXECounter and
-                // repeats the same command after reconnecting. A successful reconnect resets
-                // EXECounter to 0, so the loop ends once the command completes without error.
+                // repeats the same command after reconnecting. Only a command that completes
+                // without error resets EXECounter to 0, which ends the loop.
                 do
                 {
                     try
@@ -609,7 +609,6 @@ namespace M3_TestSoftware
                             CommandsClient = new M3TcpTestClient();
                             CommandsClient.Connect(M3_IP, CommandsPortNum);
                             LogOutput("Connection Established.");
-                            EXECounter = 0;
                         }
 
                         //if its a delay, then do a delay
@@ -675,6 +674,7 @@ namespace M3_TestSoftware
                             }
                         }
                         //*******end M3 response*******
+                        EXECounter = 0;
                     }
                     catch (TimeoutException)
                     {
@@ -1113,7 +1113,7 @@ namespace M3_TestSoftware
                 // The port is applied only after a valid IP. An invalid IP returns earlier and
                 // leaves the port unchanged.
                 CmdsPortMaskTextbox.Text = port;
-                IPTextbox.ForeColor = Color.Black;
+                CmdsPortMaskTextbox.ForeColor = Color.Black;
             }
             else
             {
@@ -1255,8 +1255,8 @@ namespace M3_TestSoftware
             }
 
             // Any earlier sonar session is torn down first, so each Connect starts from a fresh
-            // client and form.
-            if ((SonarForm != null && !SonarForm.IsDisposed) || CreateIMBCheckBox.Enabled == true) 
+            // client and form. An IMB file session leaves the check boxes disabled.
+            if ((SonarForm != null && !SonarForm.IsDisposed) || CreateIMBCheckBox.Enabled == false) 
             {
                 SonarDisconnectButton.PerformClick();
             }
@@ -1293,14 +1293,14 @@ namespace M3_TestSoftware
                 SonarDisplayTimer.Enabled = true;
                 try
                 {
-                    // If the threads fail to start, the client is stopped and closed, but the
-                    // display timer keeps running and reports errors on each tick until
-                    // Disconnect.
+                    // If the threads fail to start, the client is stopped and closed and the
+                    // display timer is stopped; the window stays open until Disconnect.
                     SonarClient.StartImbThreads(10000000, 1200, 600);
                 }
 
                 catch (Exception ex)
                 {
+                    SonarDisplayTimer.Enabled = false;
                     MessageBox.Show("Unable to start Threads\n" + ex.ToString(), "Error");
                     SonarClient.StopImbThreads();
                     SonarClient.Close();
@@ -1334,6 +1334,7 @@ namespace M3_TestSoftware
                     }
                     else
                     {
+                        IMBtempStream.Dispose();
                         MessageBox.Show("File Path is Invalid\n", "Error");
                         SonarDisconnectButton.PerformClick();
                     }
@@ -1410,9 +1411,12 @@ namespace M3_TestSoftware
                 }
                 SonarClient.BitmapGain = SonarTrackBar.Value;
                 Bitmap IMB_Bmp = SonarClient.GetBitmap();
-                // A new bitmap is assigned every 20 ms tick. The previous image is not disposed
-                // here.
+                // GetBitmap returns a new copy on every 20 ms tick, so the image it replaces is
+                // disposed here.
+                Image lastImage = SonarPictureBox.Image;
                 SonarPictureBox.Image = IMB_Bmp;
+                if (lastImage != null)
+                    lastImage.Dispose();
             }
             catch (Exception ex)
             {

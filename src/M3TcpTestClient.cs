@@ -59,11 +59,15 @@ namespace M3_TestSoftware
                 }
             }
         }
+        /// <summary>
+        /// Returns a copy, made under the lock the bitmap thread holds while it draws into map, so
+        /// the caller owns it and disposes it.
+        /// </summary>
         public Bitmap GetBitmap()
         {
             lock (map)
             {
-                return map;
+                return new Bitmap(map);
             }
         }
         private object GainLock = new object();
@@ -147,10 +151,14 @@ namespace M3_TestSoftware
         {
             rThread.Abort();
         }
+        /// <summary>
+        /// The bitmap thread is aborted first: when the read thread calls this, aborting itself
+        /// ends it at once.
+        /// </summary>
         public void StopImbThreads()
         {
-            rThread.Abort();
             bitThread.Abort();
+            rThread.Abort();
         }
         /// <summary>
         /// Starts a single read of up to 2048 bytes on a pool thread. Poll ThreadDone, then call
@@ -197,7 +205,8 @@ namespace M3_TestSoftware
                 {
                     file = new FileStream(this.IMBfilename, FileMode.Create);
 
-                    // This loop ends only through an abort or an exception.
+                    // This loop ends through an abort, an exception, or a Read of 0 bytes once the
+                    // device has closed the connection.
                     while (rThread.IsAlive)
                     {
 
@@ -211,6 +220,8 @@ namespace M3_TestSoftware
                             }
 
                         }
+                        else
+                            break;
                     }
                 }
                 catch (System.UnauthorizedAccessException)
@@ -258,6 +269,12 @@ namespace M3_TestSoftware
                 try
                 {
                     bytes_read = r.Read(buffer, 0, buffer.GetLength(0));
+                    // A Read of 0 bytes means the device has closed the connection: both threads
+                    // stop. Otherwise the part this Read did not fill is cleared, so bytes of an
+                    // earlier read never complete a packet of this one.
+                    if (bytes_read == 0)
+                        StopImbThreads();
+                    Array.Clear(buffer, bytes_read, buffer.Length - bytes_read);
                     r.BaseStream.Flush();
                 }
                 catch (System.IO.IOException err) when (err.InnerException is ThreadAbortException)
@@ -348,14 +365,18 @@ namespace M3_TestSoftware
                     {
                     }
                     BufferLock = false;
-                    // This locks the current map object, the one GetBitmap locks. Once map is
-                    // replaced, later callers lock the new object.
+                    // This locks map, the object GetBitmap locks, while the frame is drawn into
+                    // it; the frame's own bitmap is then disposed.
                     lockedMap = map;
                     try
                     {
                         Monitor.Enter(lockedMap, ref BufferLock);
                         if (tempmap != null)
-                            map = new Bitmap(tempmap);
+                        {
+                            using (Graphics g = Graphics.FromImage(map))
+                                g.DrawImage(tempmap, 0, 0, width, height);
+                            tempmap.Dispose();
+                        }
                     }
                     finally
                     {

@@ -107,7 +107,7 @@ namespace M3_TestSoftware.Tests
         readonly bool silent;
         public readonly List<string> Received = new List<string>();
 
-        // silent: answers nothing and stops listening after the first command.
+        // silent: answers nothing and stops listening after the second command.
         public FakeHost(bool silent = false)
         {
             this.silent = silent;
@@ -150,7 +150,8 @@ namespace M3_TestSoftware.Tests
                                 Received.Add(command);
                             if (silent)
                             {
-                                listener.Stop();
+                                if (Received.Count == 2)
+                                    listener.Stop();
                                 continue;
                             }
                             string op = Regex.Match(command, "<Operation>(.*)</Operation>").Groups[1].Value;

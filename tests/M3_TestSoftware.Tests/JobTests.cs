@@ -23,6 +23,16 @@ namespace M3_TestSoftware.Tests
             Harness.Click(form, "CmdsPortMaskTextbox_Leave");
         }
 
+        // Shown, because Sonar Connect reaches Disconnect through PerformClick; the IMB port set.
+        static Form1 ShownForm(int imbPort)
+        {
+            Form1 form = new Form1(new string[0]);
+            form.Show();
+            Harness.Get<MaskedTextBox>(form, "IMBPortMaskTextbox").Text = imbPort.ToString();
+            Harness.Click(form, "IMBPortMaskTextbox_Leave");
+            return form;
+        }
+
         [Fact]
         public void StartWritesDefaultsAndCommandTemplatesThenLoadsDefaultXml()
         {
@@ -151,16 +161,19 @@ namespace M3_TestSoftware.Tests
             Harness.Click(form, "Timeout_Leave");
             Harness.Click(form, "ConnectButton_Click");
             Harness.Click(form, "GetStatButton_Click");
+            // The reconnect after the first timeout succeeds, the one after the second fails: three
+            // failures in a row, whatever they are, end the run.
             using (FakeHost silent = new FakeHost(silent: true))
             {
                 SetPort(form, silent.Port);
                 Harness.Click(form, "ExecuteButton_Click");
-                Assert.Single(silent.Commands());
+                Assert.Equal(2, silent.Commands().Count);
             }
             var shown = Harness.Items(form, "ResponseListbox");
-            Assert.Contains(shown, line => line.EndsWith("Error: Timeout occured while trying to read M3 response"));
-            Assert.Contains(shown, line => line.EndsWith("Attemp #1 to Reconnect..."));
-            Assert.Contains(shown, line => line.EndsWith("Error: Unable to Connect to M3 Host."));
+            Assert.Equal(2, shown.Count(line => line.EndsWith("Error: Timeout occured while trying to read M3 response")));
+            Assert.Single(shown, line => line.EndsWith("Attemp #1 to Reconnect..."));
+            Assert.Single(shown, line => line.EndsWith("Attemp #2 to Reconnect..."));
+            Assert.Single(shown, line => line.EndsWith("Error: Unable to Connect to M3 Host."));
             Assert.Contains(shown, line => line.EndsWith("Error: Too many attempts to Reconnect... Exiting Test"));
             Assert.Contains(shown, line => line.EndsWith("Cancelled Execution of Commands"));
 
@@ -263,6 +276,57 @@ namespace M3_TestSoftware.Tests
             Assert.True(Harness.Get<Thread>(client, "rThread").Join(5000));
             Assert.True(Harness.Get<Thread>(client, "bitThread").Join(5000));
             client.Close();
+
+            // Pings, then reads that each bring a brighter ping without its last beam, then the
+            // device closes the connection: the partial pings are not drawn, and both threads stop.
+            byte[] brighter = Harness.ImbPacket(new float[] { -45, -15, 15, 45 }, 20, 0, 10, (b, k) => new float[] { 6, 8 });
+            ManualResetEvent drawn = new ManualResetEvent(false);
+            Thread closer = new Thread(() =>
+            {
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    while (!drawn.WaitOne(50))
+                        peer.GetStream().Write(packet, 0, packet.Length);
+                    for (int i = 0; i < 40; i++, Thread.Sleep(50))
+                        peer.GetStream().Write(brighter, 0, brighter.Length - 20 * 8 - 44);
+                }
+            }) { IsBackground = true };
+            closer.Start();
+            client = new M3TcpTestClient();
+            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.StartImbThreads(1000000, 200, 100);
+            Func<Color> Centre = () =>
+            {
+                using (Bitmap map = client.GetBitmap())
+                    return map.GetPixel(100, 50);
+            };
+            for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && Centre().R == 0; Thread.Sleep(100))
+            {
+            }
+            drawn.Set();
+            Assert.True(Harness.Get<Thread>(client, "rThread").Join(10000));
+            Assert.True(Harness.Get<Thread>(client, "bitThread").Join(5000));
+            Assert.Equal(5, Centre().R);
+            client.StopImbThreads();
+            client.Close();
+
+            // Through the form: each display tick shows a new image and disposes the one before.
+            Form1 form = ShownForm(((IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                Harness.Click(form, "SonarConnectButton_Click");
+                PictureBox picture = Harness.Get<PictureBox>(form, "SonarPictureBox");
+                Harness.Click(form, "SonarDisplayTimer_Tick");
+                Image shown = picture.Image;
+                Harness.Click(form, "SonarDisplayTimer_Tick");
+                Assert.NotSame(shown, picture.Image);
+                Assert.Throws<ArgumentException>(() => shown.Width);
+                Harness.Click(form, "SonarDisconnectButton_Click");
+            }
+            finally
+            {
+                form.Dispose();
+            }
             listener.Stop();
         }
 
@@ -293,6 +357,38 @@ namespace M3_TestSoftware.Tests
             Assert.True(Harness.Get<Thread>(client, "rThread").Join(5000));
             Assert.Equal(stream, File.ReadAllBytes(file));
             client.Close();
+
+            // The device closing the connection ends the recording by itself.
+            Thread closer = new Thread(() =>
+            {
+                using (TcpClient peer = listener.AcceptTcpClient())
+                    peer.GetStream().Write(stream, 0, 1000);
+            }) { IsBackground = true };
+            closer.Start();
+            client = new M3TcpTestClient();
+            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.StartIMBfileThread(file);
+            Assert.True(Harness.Get<Thread>(client, "rThread").Join(5000));
+            Assert.Equal(stream.Take(1000), File.ReadAllBytes(file));
+            client.Close();
+
+            // Through the form: Connect while a recording runs ends that recording first.
+            Form1 form = ShownForm(((IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                Harness.Get<CheckBox>(form, "CreateIMBCheckBox").Checked = true;
+                Harness.Get<TextBox>(form, "IMBFileTextbox").Text = file;
+                Harness.Click(form, "SonarConnectButton_Click");
+                M3TcpTestClient first = Harness.Get<M3TcpTestClient>(form, "SonarClient");
+                Harness.Get<TextBox>(form, "IMBFileTextbox").Text = Path.Combine(folder, "second.imb");
+                Harness.Click(form, "SonarConnectButton_Click");
+                Assert.True(Harness.Get<Thread>(first, "rThread").Join(5000));
+                Harness.Click(form, "SonarDisconnectButton_Click");
+            }
+            finally
+            {
+                form.Dispose();
+            }
             listener.Stop();
         }
     }
