@@ -260,16 +260,18 @@ namespace M3_TestSoftware.Tests
             }) { IsBackground = true };
             sender.Start();
 
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             M3TcpTestClient client = new M3TcpTestClient();
-            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.Connect("127.0.0.1", port);
             client.StartImbThreads(1000000, 200, 100);
+            Func<Color> Centre = () =>
+            {
+                using (Bitmap map = client.GetBitmap())
+                    return map.GetPixel(100, 50);
+            };
             Color centre = Color.Empty;
             for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && centre.R == 0; Thread.Sleep(100))
-            {
-                Bitmap map = client.GetBitmap();
-                lock (map)
-                    centre = map.GetPixel(100, 50);
-            }
+                centre = Centre();
             client.StopImbThreads();
 
             Assert.Equal(5, centre.R);
@@ -293,13 +295,8 @@ namespace M3_TestSoftware.Tests
             }) { IsBackground = true };
             closer.Start();
             client = new M3TcpTestClient();
-            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.Connect("127.0.0.1", port);
             client.StartImbThreads(1000000, 200, 100);
-            Func<Color> Centre = () =>
-            {
-                using (Bitmap map = client.GetBitmap())
-                    return map.GetPixel(100, 50);
-            };
             for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && Centre().R == 0; Thread.Sleep(100))
             {
             }
@@ -311,7 +308,7 @@ namespace M3_TestSoftware.Tests
             client.Close();
 
             // Through the form: each display tick shows a new image and disposes the one before.
-            Form1 form = ShownForm(((IPEndPoint)listener.LocalEndpoint).Port);
+            Form1 form = ShownForm(port);
             try
             {
                 Harness.Click(form, "SonarConnectButton_Click");
@@ -345,8 +342,9 @@ namespace M3_TestSoftware.Tests
             }) { IsBackground = true };
             sender.Start();
 
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             M3TcpTestClient client = new M3TcpTestClient();
-            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.Connect("127.0.0.1", port);
             string file = Path.Combine(folder, "record.imb");
             client.StartIMBfileThread(file);
             for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until && client.TotalBytes < stream.Length; )
@@ -366,14 +364,14 @@ namespace M3_TestSoftware.Tests
             }) { IsBackground = true };
             closer.Start();
             client = new M3TcpTestClient();
-            client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.Connect("127.0.0.1", port);
             client.StartIMBfileThread(file);
             Assert.True(Harness.Get<Thread>(client, "rThread").Join(5000));
             Assert.Equal(stream.Take(1000), File.ReadAllBytes(file));
             client.Close();
 
             // Through the form: Connect while a recording runs ends that recording first.
-            Form1 form = ShownForm(((IPEndPoint)listener.LocalEndpoint).Port);
+            Form1 form = ShownForm(port);
             try
             {
                 Harness.Get<CheckBox>(form, "CreateIMBCheckBox").Checked = true;
