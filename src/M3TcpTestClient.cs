@@ -22,7 +22,7 @@ namespace M3_TestSoftware
 
         private BinaryWriter w;
 
-        private AsyncTCPdelegate sendCMD_TCP;
+        private ReadReplyDelegate readReply;
         private IAsyncResult asyncResult;
 
         private long totalbytes;
@@ -166,8 +166,8 @@ namespace M3_TestSoftware
         /// </summary>
         public void StartReadThread()
         {
-            sendCMD_TCP = new AsyncTCPdelegate(SendCMD_TCP);
-            asyncResult = sendCMD_TCP.BeginInvoke(r, null, null);
+            readReply = new ReadReplyDelegate(ReadReply);
+            asyncResult = readReply.BeginInvoke(r, null, null);
         }
         /// <summary>
         /// A zero timeout makes this a non-blocking poll.
@@ -184,8 +184,7 @@ namespace M3_TestSoftware
         public string ReadThread()
         {
             // EndInvoke blocks until the read ends and rethrows any exception it raised.
-            string buff_string = sendCMD_TCP.EndInvoke(asyncResult);
-            return buff_string;
+            return readReply.EndInvoke(asyncResult);
         }
 
 
@@ -311,24 +310,24 @@ namespace M3_TestSoftware
             ParseIMBfile parser = new ParseIMBfile();
             Bitmap tempmap = null;
             int sGain;
-            bool gainLockTaken=false;
+            bool lockTaken=false;
             byte[] current_buffer = new byte[bufferl];
-            bool BufferLock;
+            bool mapLockTaken;
             Bitmap lockedMap;
             // The size is read once, so every frame uses the size given to StartImbThreads.
             int width = map.Width, height = map.Height;
             while (true)
             {
-                gainLockTaken = false;
+                lockTaken = false;
 
-                Monitor.Enter(buffer, ref gainLockTaken);
+                Monitor.Enter(buffer, ref lockTaken);
                 try
                 {
                     Array.Copy(buffer, current_buffer, bufferl);
                 }
                 finally
                 {
-                    if (gainLockTaken)
+                    if (lockTaken)
                         Monitor.Exit(buffer);
                 }
                 
@@ -343,17 +342,17 @@ namespace M3_TestSoftware
 
                 if (parser.CurrentPacket != null)
                 {
-                    gainLockTaken = false;
+                    lockTaken = false;
                     try
                     {
                         // This uses the same lock as the BitmapGain setter, so a gain change is
                         // seen on the next frame.
-                        Monitor.Enter(GainLock, ref gainLockTaken);
+                        Monitor.Enter(GainLock, ref lockTaken);
                         sGain = bitmapGain;
                     }
                     finally
                     {
-                        if (gainLockTaken)
+                        if (lockTaken)
                             Monitor.Exit(GainLock);
                     }
 
@@ -364,13 +363,13 @@ namespace M3_TestSoftware
                     catch (System.Threading.ThreadAbortException)
                     {
                     }
-                    BufferLock = false;
+                    mapLockTaken = false;
                     // This locks map, the object GetBitmap locks, while the frame is drawn into
                     // it; the frame's own bitmap is then disposed.
                     lockedMap = map;
                     try
                     {
-                        Monitor.Enter(lockedMap, ref BufferLock);
+                        Monitor.Enter(lockedMap, ref mapLockTaken);
                         if (tempmap != null)
                         {
                             using (Graphics g = Graphics.FromImage(map))
@@ -380,28 +379,26 @@ namespace M3_TestSoftware
                     }
                     finally
                     {
-                        if (BufferLock)
+                        if (mapLockTaken)
                             Monitor.Exit(lockedMap);
 
                     }
                 }
             }
         }
-        private delegate string AsyncTCPdelegate(BinaryReader threadr);
+        private delegate string ReadReplyDelegate(BinaryReader reader);
 
         /// <summary>
         /// Returns whatever one Read yields, up to 2048 bytes. At end of stream that is 0 bytes and
         /// an empty string.
         /// </summary>
-        private static string SendCMD_TCP(BinaryReader threadr)
+        private static string ReadReply(BinaryReader reader)
         {
             Byte[] buff = new Byte[2048];
-            string return_msg;
-            int bytes_read = threadr.Read(buff, 0, buff.Length);
+            int bytes_read = reader.Read(buff, 0, buff.Length);
             Byte[] data = new Byte[bytes_read];
             Array.Copy(buff, data, bytes_read);
-            return_msg = System.Text.Encoding.ASCII.GetString(data);
-            return return_msg;
+            return System.Text.Encoding.ASCII.GetString(data);
         }
     }
 }
