@@ -64,8 +64,7 @@ namespace M3_TestSoftware
             FileInfo defaultfileinfo = new FileInfo(DefaultSettingsFilename);
             // The text box shows the full path of Default.xml, resolved against the current
             // directory.
-            string temppath = defaultfileinfo.DirectoryName + @"\" + "Default.xml";
-            IPFileTextbox.Text = temppath;
+            IPFileTextbox.Text = defaultfileinfo.DirectoryName + @"\" + DefaultSettingsFilename;
             
             M3_Timeout = 15;
             //If the commands folder doesn't exist, then create it and make all the command text files
@@ -102,11 +101,11 @@ namespace M3_TestSoftware
                     MessageBox.Show("Some Commands had errors in them and were not processed", "Error");
                 }
                
-                DateTime FourSeconds = System.DateTime.Now;
+                DateTime waitStart = System.DateTime.Now;
                 // Pumps the message loop for about 30 seconds before the script runs, so the form
                 // is drawn and responsive first. TimeSpan.Seconds is only the seconds part (0 to
                 // 59), which works here because the limit is under a minute.
-                while (System.DateTime.Now.Subtract(FourSeconds).Seconds < 30)
+                while (System.DateTime.Now.Subtract(waitStart).Seconds < 30)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(1);
@@ -164,7 +163,7 @@ namespace M3_TestSoftware
 
             M3_Command command = new M3_Command(0, 0, 0, 0, Mode, 0, "Set_Mode");
 
-            string liststr = string.Format("{0}: {1}", command.CMD_str, Mode); ;
+            string liststr = string.Format("{0}: {1}", command.CMD_str, Mode);
             add_command(command, liststr);
 
         }
@@ -253,12 +252,12 @@ namespace M3_TestSoftware
             // The count is captured first because each removal changes SelectedIndices. Removing
             // the last selected index each time deletes the whole selection while CMDList stays
             // aligned with the list box (Mono does not shift the selected indices on a removal).
-            int To = CMDListbox.SelectedIndices.Count;
-            for (int j = 0; j < To; j++)
+            int selectedCount = CMDListbox.SelectedIndices.Count;
+            for (int j = 0; j < selectedCount; j++)
             {
-               int x = CMDListbox.SelectedIndices[To - 1 - j];
-                CMDListbox.Items.RemoveAt(x);//remove from my box
-                CMDList.RemoveAt(x); 
+               int index = CMDListbox.SelectedIndices[selectedCount - 1 - j];
+                CMDListbox.Items.RemoveAt(index);//remove from my box
+                CMDList.RemoveAt(index); 
             }
         }
 
@@ -678,22 +677,19 @@ namespace M3_TestSoftware
                     }
                     catch (TimeoutException)
                     {
-                        string Timestr = "Error: Timeout occured while trying to read M3 response";
-                        LogOutput(Timestr);
+                        LogOutput("Error: Timeout occured while trying to read M3 response");
                         Application.DoEvents();
                         EXECounter++;
                     }
                     catch (SocketException)
                     {
-                        string Socketstr = "Error: Unable to Connect to M3 Host.";                 
-                        LogOutput(Socketstr);
+                        LogOutput("Error: Unable to Connect to M3 Host.");
                         Application.DoEvents();
                         EXECounter++;
                     }
                     catch (IOException)
                     {
-                        string Iostr = "Error: Connection to server severed";
-                        LogOutput(Iostr);
+                        LogOutput("Error: Connection to server severed");
                         Application.DoEvents();
                         EXECounter++;  
                     }
@@ -707,8 +703,7 @@ namespace M3_TestSoftware
                     }
                     catch (InvalidOperationException) //Invalid files for commands
                     {
-                        string errorstr = "Error: Invalid Command";
-                        LogOutput(errorstr);
+                        LogOutput("Error: Invalid Command");
                         CancelEXE = true;
                         break;
                     }
@@ -755,8 +750,7 @@ namespace M3_TestSoftware
         {
             if (LogFileFolderBrowser.ShowDialog() == DialogResult.OK)
             {
-                string logfolder = LogFileFolderBrowser.SelectedPath;
-                LogFileTextbox.Text = logfolder;
+                LogFileTextbox.Text = LogFileFolderBrowser.SelectedPath;
             }
         }
 
@@ -814,22 +808,22 @@ namespace M3_TestSoftware
                 using (FileStream CreateStream = new FileStream(filepath, FileMode.Create))
                 using (StreamWriter CreateWriter = new StreamWriter(CreateStream))
                 {
-                string tempPath;
+                string template;
                  if (file == "Set_Mode")
                 {
                      // Set_Mode and Set_TVG templates carry the markers that TCP_outString
                      // replaces. All other commands carry only their Operation name.
-                     tempPath = String.Format("<Command>\n<Operation>{0}</Operation>\n<Mode>#Mode#</Mode>\n</Command>", file);
+                     template = String.Format("<Command>\n<Operation>{0}</Operation>\n<Mode>#Mode#</Mode>\n</Command>", file);
                 }
                 else if (file == "Set_TVG")
                 {
-                    tempPath = "<Command>\n<Operation>Set_TVG</Operation>\n<TVG_A>#A#</TVG_A>\n<TVG_B>#B#</TVG_B>\n<TVG_C>#C#</TVG_C>\n<TVG_L>#L#</TVG_L>\n</Command>";
+                    template = "<Command>\n<Operation>Set_TVG</Operation>\n<TVG_A>#A#</TVG_A>\n<TVG_B>#B#</TVG_B>\n<TVG_C>#C#</TVG_C>\n<TVG_L>#L#</TVG_L>\n</Command>";
                 }
                 else
                 {
-                    tempPath = String.Format("<Command>\n<Operation>{0}</Operation>\n</Command>", file);
+                    template = String.Format("<Command>\n<Operation>{0}</Operation>\n</Command>", file);
                  }
-                 CreateWriter.WriteLine(tempPath);
+                 CreateWriter.WriteLine(template);
                 }
             }
         }
@@ -844,17 +838,15 @@ namespace M3_TestSoftware
                 string currpath = System.IO.Directory.GetCurrentDirectory();
                 currpath = currpath + @"\Log Files";
                 Directory.CreateDirectory(currpath);
-                string outpath2 = currpath + @"\" + System.DateTime.Now.ToString("dd_MMM_yyyy_HH'h'-mm'm'-ss's'") + ".txt";
                 LogFileTextbox.Text = currpath;
-                logfilepath = outpath2;
+                logfilepath = currpath + @"\" + System.DateTime.Now.ToString("dd_MMM_yyyy_HH'h'-mm'm'-ss's'") + ".txt";
                 
             }
             else if ((logfilepath == "") && LogFileTextbox.Text != "")
             {
                 string currpath = LogFileTextbox.Text;
                 Directory.CreateDirectory(currpath);
-                string outpath2 = currpath + @"\" + System.DateTime.Now.ToString("dd_MMM_yyyy_HH'h'-mm'm'-ss's'") + ".txt";
-                logfilepath = outpath2;
+                logfilepath = currpath + @"\" + System.DateTime.Now.ToString("dd_MMM_yyyy_HH'h'-mm'm'-ss's'") + ".txt";
 
             }
 
@@ -1210,13 +1202,11 @@ namespace M3_TestSoftware
                                     break;
 
                                 case "Delay_Seconds":
-                                    string Secondsstr = reader.ReadElementContentAsString();
                                     int Seconds;
-                                    int.TryParse(Secondsstr, out Seconds);
+                                    int.TryParse(reader.ReadElementContentAsString(), out Seconds);
 
                                     M3_Command DelayCMD = new M3_Command(0, 0, 0, 0, 0, Seconds, "Delay_Seconds");
-                                    string liststr2 = string.Format("Delay: {0} seconds", Seconds);
-                                    add_command(DelayCMD, liststr2);
+                                    add_command(DelayCMD, string.Format("Delay: {0} seconds", Seconds));
 
 
                                     break;
@@ -1281,8 +1271,7 @@ namespace M3_TestSoftware
             }
             catch (SocketException)
             {
-                string NotConnectedstr = "Unable to Connect to M3 Host. Check IP/Port settings or M3 Host Configuration";
-                MessageBox.Show(NotConnectedstr, "Error3");
+                MessageBox.Show("Unable to Connect to M3 Host. Check IP/Port settings or M3 Host Configuration", "Error3");
                 SonarDisconnectButton.PerformClick();
                 return;
             }
@@ -1486,8 +1475,7 @@ namespace M3_TestSoftware
             SaveIMBFileDialog.Filter = "IMB files (*.imb)|*.imb";
             if (SaveIMBFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string saveIMBpath = SaveIMBFileDialog.FileName;
-                IMBFileTextbox.Text = saveIMBpath;
+                IMBFileTextbox.Text = SaveIMBFileDialog.FileName;
             }
         }
 
@@ -1496,8 +1484,7 @@ namespace M3_TestSoftware
         {
 
             // Reads the running byte total from the file thread for display only.
-            long bytesread = SonarClient.TotalBytes;
-            TotalBytesLabel.Text = bytesread.ToString();
+            TotalBytesLabel.Text = SonarClient.TotalBytes.ToString();
         }
 
     }
