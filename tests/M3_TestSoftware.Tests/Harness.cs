@@ -61,7 +61,7 @@ namespace M3_TestSoftware.Tests
         }
 
         /// <summary>
-        /// The bytes of one IMB packet as shared/imb-format.md lays it out.
+        /// The bytes of one IMB packet: packet header, data header, I/Q samples, footer.
         /// </summary>
         public static byte[] ImbPacket(float[] angles, int samples, float near, float far, Func<int, int, float[]> iq)
         {

@@ -6,7 +6,7 @@ using Xunit;
 namespace M3_TestSoftware.Tests
 {
     /// <summary>
-    /// ParseIMBfile and IMBtoBitmap, on packets laid out as shared/imb-format.md gives them.
+    /// ParseIMBfile and IMBtoBitmap, on packets in the IMB layout.
     /// </summary>
     public class ImbTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace M3_TestSoftware.Tests
 {
     /// <summary>
-    /// One test for each job in shared/jobs.md, through Form1 and M3TcpTestClient as the program
+    /// One test for each task of the program, through Form1 and M3TcpTestClient as the program
     /// joins them, and the error paths of Execute.
     /// </summary>
     public class JobTests
