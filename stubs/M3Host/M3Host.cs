@@ -1,7 +1,7 @@
 // Stand-in for the M3 host: not the real M3 host software and no sonar head behind it. It answers
 // the XML commands of M3_TestSoftware on its commands port with the state of a pretend sonar head,
 // and while that head is pinging it streams IMB packets of a made-up scene (a sloping seabed and
-// a moving target) on its IMB port, so that every job of the program can run on this machine.
+// a moving target) on its IMB port, so that all the program does can run on this machine.
 // Usage: mono M3Host.exe [commandsPort [imbPort]]   (defaults 20000 and 20001, on 127.0.0.1 only)
 using System;
 using System.Collections.Generic;
@@ -241,9 +241,9 @@ namespace M3Host
         }
 
         /// <summary>
-        /// One packet laid out as shared/imb-format.md gives it: a seabed that slopes from 8 m on
-        /// the left to 26 m on the right, with weaker returns beyond it, and a target that swings
-        /// across the fan from ping to ping, over a little noise.
+        /// One IMB packet (packet header, data header, I/Q samples, footer): a seabed that slopes
+        /// from 8 m on the left to 26 m on the right, with weaker returns beyond it, and a target
+        /// that swings across the fan from ping to ping, over a little noise.
         /// </summary>
         static byte[] BuildPacket(uint ping, Random random)
         {
